@@ -6,7 +6,6 @@ using System.ComponentModel.Composition;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using InvplusBaseDAL.EntitySet;
 using System.Windows.Controls.Primitives;
 using System.IO;
 using CsvHelper;
